@@ -70,6 +70,9 @@ namespace CourseMakerTests
             Assert.Equal(SectionIconType.Book, root.Icon);
             Assert.Equal(SectionIconType.Folder, a.Icon);
             Assert.Equal(SectionIconType.Custom1, a.Subsections[0].Icon);
+            // the file's date stays, with links to rewrite or without
+            Assert.Equal(new DateTime(2007, 3, 1, 10, 0, 0), root.LanguageContent[0].LastModified);
+            Assert.Equal(new DateTime(2007, 3, 1, 10, 0, 0), a.LanguageContent[0].LastModified);
         }
 
         [Fact]

@@ -75,8 +75,11 @@ namespace CourseMakerLib {
         /// <param name="section">current section we are checking</param>
         private static void fixUpSection(MatrixCourse course, CourseSection section) {
             foreach (SectionContent content in section.LanguageContent.Values) {
+                // the content setters stamp the current time, so the date read from the file is put back
+                DateTime lastModified = content.LastModified;
                 content.LeftContent = fixUpLinks(course, content.LeftContent);
                 content.RightContent = fixUpLinks(course, content.RightContent);
+                content.LastModified = lastModified;
             }
             foreach (CourseSection child in section.Subsections) {
                 fixUpSection(course, child);
