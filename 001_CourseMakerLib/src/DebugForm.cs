@@ -42,7 +42,7 @@ namespace CourseMakerLib
         public void indentIn()
         {
             this.indentLevel = this.indentLevel + indentGap;
-            this.indentString = new String(' ', this.indentLevel + 1);
+            this.indentString = new String(' ', this.indentLevel);
         }
 
         /// <summary>
