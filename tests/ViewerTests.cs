@@ -64,7 +64,8 @@ namespace CourseMakerTests
         {
             string file = Path.Combine(Application.StartupPath, "vconfig.xml");
             File.WriteAllText(file, "<?xml version=\"1.0\"?>\n<ViewerConfig>\n  <Version>1</Version>\n" +
-                "  <InternalName>CourseMakerTest</InternalName>\n  <Licence>file licence</Licence>\n  <CustomCoursePath>file.xml</CustomCoursePath>\n" +
+                "  <InternalName>CourseMakerTest</InternalName>\n  <Language>1033</Language>\n" +
+                "  <Licence>file licence</Licence>\n  <CustomCoursePath>file.xml</CustomCoursePath>\n" +
                 "  <DoBoostCMagic>true</DoBoostCMagic>\n</ViewerConfig>\n");
             Config config = new Config();
             config.LoadFromFile();
@@ -74,12 +75,18 @@ namespace CourseMakerTests
             Assert.Equal("file licence", config.LicenceCode);
             Assert.True(config.DoBoostCMagic);
 
+            // no key for the course: the file's values stay
+            config.LoadFromRegistry(config.InternalName);
+            Assert.Equal("file licence", config.LicenceCode);
+            Assert.Equal("file.xml", config.CustomCoursePath);
+
+            bool hadCyriRix = Registry.LocalMachine.OpenSubKey("Software\\CyriRix") != null;
             using (RegistryKey key = Registry.LocalMachine.CreateSubKey("Software\\CyriRix\\CourseMakerTest")) {
                 key.SetValue("Licence", "registry licence");
                 key.SetValue("CustomExerciseLauncherLocation", "launcher");
             }
             config.LoadFromRegistry(config.InternalName);
-            Registry.LocalMachine.DeleteSubKeyTree("Software\\CyriRix\\CourseMakerTest");
+            Registry.LocalMachine.DeleteSubKeyTree(hadCyriRix ? "Software\\CyriRix\\CourseMakerTest" : "Software\\CyriRix");
 
             Assert.Equal("registry licence", config.LicenceCode);
             Assert.Equal("", config.CustomCoursePath);

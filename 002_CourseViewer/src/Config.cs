@@ -40,7 +40,7 @@ namespace CourseViewer
             var settings = new XmlReaderSettings();
             settings.IgnoreWhitespace = true;
 
-            var xr = XmlReader.Create(new FileStream(configLocation, FileMode.Open, FileAccess.Read));
+            var xr = XmlReader.Create(new FileStream(configLocation, FileMode.Open, FileAccess.Read), settings);
             xr.MoveToContent();
             // The reader expects a fixed layout: ViewerConfig, then a Version element holding an
             // integer, then the settings elements. Any other order throws.
@@ -74,6 +74,9 @@ namespace CourseViewer
                     case "InternalName":
                         internalName = xr.ReadContentAsString();
                         break;
+                    default:
+                        xr.ReadContentAsString();
+                        break;
                 }
                 xr.ReadEndElement();
             }
@@ -85,9 +88,9 @@ namespace CourseViewer
         {
             string keyname = "HKEY_LOCAL_MACHINE\\Software\\CyriRix\\" + internalName;
 
-            // Registry.GetValue returns null only when the key itself is missing; a key without a
-            // default value yields the "" default instead, so the reads below still run.
-            var s = Registry.GetValue(keyname, "", "");
+            // A missing key leaves the settings as they are. The key itself is looked up, since
+            // Mono's Registry.GetValue answers a missing key with the default value, not null.
+            var s = Registry.LocalMachine.OpenSubKey("Software\\CyriRix\\" + internalName);
             if (s == null)
             {
                 return;
