@@ -51,11 +51,13 @@ namespace CourseViewer
             // splitContainer
             // 
             this.splitContainer.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.splitContainer.Location = new System.Drawing.Point(0, 21);
             this.splitContainer.Name = "splitContainer";
             this.splitContainer.Panel1.Controls.Add(this.sectionTreeView);
             this.splitContainer.Panel1.Controls.Add(this.searchPanel);
             this.splitContainer.Panel1.Controls.Add(this.searchResultsListBox);
             this.splitContainer.Panel2.Controls.Add(this.sectionViewer);
+            this.splitContainer.Size = new System.Drawing.Size(900, 579);
             this.splitContainer.SplitterDistance = 220;
             this.splitContainer.TabIndex = 1;
             // 
