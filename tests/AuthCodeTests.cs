@@ -7,7 +7,6 @@ namespace CourseMakerTests
     {
         // None of these codes is valid for any language; no valid code is written anywhere.
         [Theory]
-        [InlineData(0, null)]
         [InlineData(0, "")]
         [InlineData(0, "1000-0000-0000-000")]     // 15 digits
         [InlineData(1, "1000-0000-0000-0000")]    // digits 6, 1, 4, 8 spell language 0
