@@ -25,8 +25,13 @@ namespace CourseMakerTests
         /// </summary>
         static string Page(ViewPane pane)
         {
+            return File.ReadAllText(PageFile(pane));
+        }
+
+        static string PageFile(ViewPane pane)
+        {
             FieldInfo file = typeof(ViewPane).GetField("tempFilename", BindingFlags.NonPublic | BindingFlags.Instance);
-            return File.ReadAllText((string)file.GetValue(pane));
+            return (string)file.GetValue(pane);
         }
 
         [Fact]
@@ -52,6 +57,11 @@ namespace CourseMakerTests
             viewer.Section = single;
             Assert.True(Split(viewer).Panel2Collapsed);
             Assert.Contains("one page", Page(Pane(viewer, 1)));
+
+            // disposing the viewer, as its form does on closing, deletes the panes' pages
+            string page = PageFile(Pane(viewer, 1));
+            viewer.Dispose();
+            Assert.False(File.Exists(page));
         }
 
         [Fact]
@@ -76,6 +86,12 @@ namespace CourseMakerTests
 
             Pane(viewer, 2).HTMLContent = "new 2 right";
             viewer.ForceSave();
+            Assert.Equal("new 2 right", second.LanguageContent[0].RightContent);
+
+            // after a language change, the panes' content still goes back under the language it was shown in
+            viewer.LanguageID = 1;
+            viewer.Section = first;
+            Assert.Equal("2 right", second.LanguageContent[1].RightContent);
             Assert.Equal("new 2 right", second.LanguageContent[0].RightContent);
         }
     }

@@ -13,7 +13,9 @@ namespace CourseMakerLib.Controls
     {
         private CourseSection section;                // the current section to show
         private int languageID;                       // the current language to show
+        private int shownLanguageID;                  // the language the panes show
         private string contentRoot;                   // the current root directory of the content
+        private object scriptingObject;               // the object the panes call back to
 
         private Type sidePaneType;     // the type of side panes to show - should extend SidePaneBase
         private bool editEnabled;     // some times we do not want to save the content
@@ -53,7 +55,7 @@ namespace CourseMakerLib.Controls
             set
             {
                 this.contentRoot = value;
-                // Only the current panes get the root; panes made later by a type change do not.
+                // Panes made later by a type change get the root too.
                 this.leftPane.ContentBase = this.contentRoot;
                 this.rightPane.ContentBase = this.contentRoot;
             }
@@ -67,16 +69,16 @@ namespace CourseMakerLib.Controls
         {
             set
             {
-                // The outgoing section's pane content is written back before the new section
-                // replaces it, but only when editing is on.
+                // The outgoing section's pane content is written back, under the language the panes
+                // show, before the new section replaces it, but only when editing is on.
                 if (this.editEnabled && this.section != null) {
                     // save
 
                     if (this.leftPane.HTMLContent != null)
-                        this.section.LanguageContent[languageID].LeftContent = this.leftPane.HTMLContent;
+                        this.section.LanguageContent[shownLanguageID].LeftContent = this.leftPane.HTMLContent;
 
                     if (this.rightPane.HTMLContent != null)
-                        this.section.LanguageContent[languageID].RightContent = this.rightPane.HTMLContent;
+                        this.section.LanguageContent[shownLanguageID].RightContent = this.rightPane.HTMLContent;
                 }
 
                 this.section = value;
@@ -122,7 +124,8 @@ namespace CourseMakerLib.Controls
         {
             set
             {
-                // Both panes get the same object.
+                // Both panes get the same object, and so do panes made later by a type change.
+                this.scriptingObject = value;
                 this.leftPane.ScriptingObject = value;
                 this.rightPane.ScriptingObject = value;
             }
@@ -150,6 +153,7 @@ namespace CourseMakerLib.Controls
             // The section must hold content for the current language, or the lookup throws.
             this.leftPane.HTMLContent = this.section.LanguageContent[languageID].LeftContent;
             this.rightPane.HTMLContent = this.section.LanguageContent[languageID].RightContent;
+            this.shownLanguageID = this.languageID;
         }
 
         /// <summary>
@@ -162,10 +166,21 @@ namespace CourseMakerLib.Controls
             if (!this.sidePaneType.IsSubclassOf(typeof(SidePaneBase)))
                 throw new ApplicationException("Trying to make a section viewer with a bad pane type!");
 
+            // The old panes' edits are saved, then the panes are disposed, which also takes them
+            // out of the split.
+            ForceSave();
+            if (this.leftPane != null) {
+                this.leftPane.Dispose();
+                this.rightPane.Dispose();
+            }
+
             this.leftPane = (SidePaneBase)Activator.CreateInstance(this.sidePaneType);
             this.rightPane = (SidePaneBase)Activator.CreateInstance(this.sidePaneType);
+            this.leftPane.ContentBase = this.contentRoot;
+            this.rightPane.ContentBase = this.contentRoot;
+            this.leftPane.ScriptingObject = this.scriptingObject;
+            this.rightPane.ScriptingObject = this.scriptingObject;
 
-            // Clearing removes the old panes without disposing them.
             this.splitContainer.Panel1.Controls.Clear();
             this.splitContainer.Panel2.Controls.Clear();
 
@@ -187,8 +202,8 @@ namespace CourseMakerLib.Controls
         {
             if (this.editEnabled && this.section != null) {
                 // we may have to save it
-                this.section.LanguageContent[languageID].LeftContent = this.leftPane.HTMLContent;
-                this.section.LanguageContent[languageID].RightContent = this.rightPane.HTMLContent;                
+                this.section.LanguageContent[shownLanguageID].LeftContent = this.leftPane.HTMLContent;
+                this.section.LanguageContent[shownLanguageID].RightContent = this.rightPane.HTMLContent;                
             }
         }
     }

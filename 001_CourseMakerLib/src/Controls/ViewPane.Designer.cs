@@ -17,6 +17,9 @@ namespace CourseMakerLib.Controls
                 components.Dispose();
             }
             base.Dispose(disposing);
+            // Disposing suppresses the finalizer, so the temp file goes here.
+            if (disposing)
+                System.IO.File.Delete(this.tempFilename);
         }
 
         /// <summary>

@@ -82,8 +82,7 @@ namespace CourseMakerLib.Controls
         /// </summary>
         ~ViewPane()
         {
-            // Runs only when the finalizer runs, so the temp file stays until the pane is
-            // collected.
+            // A pane that is disposed deletes its temp file in Dispose instead.
             File.Delete(this.tempFilename);
         }
     }
