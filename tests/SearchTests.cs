@@ -21,6 +21,7 @@ namespace CourseMakerTests
             Assert.Equal(new[] { 1, 0, 3 }, hits.ConvertAll(h => h.section.ID));
             Assert.Equal(new[] { 15, 3, 2 }, hits.ConvertAll(h => h.rank));
             Assert.Equal(new[] { 1 }, Search.SearchSections(root, 1, "fr apples").ConvertAll(h => h.section.ID));
+            Assert.Empty(Search.SearchSections(root, 0, ""));
         }
     }
 }

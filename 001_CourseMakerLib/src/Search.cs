@@ -56,8 +56,9 @@ namespace CourseMakerLib
             // add all the results to the list
             List<SearchResult> hits = new List<SearchResult>();
 
-            // build list of hits
-            searchSections(hits, rootSection, selectedLanguage, text);
+            // build list of hits; an empty search text matches nothing
+            if (text.Length > 0)
+                searchSections(hits, rootSection, selectedLanguage, text);
 
             hits.Sort(compareSearchResults);
 
@@ -70,8 +71,7 @@ namespace CourseMakerLib
 
             int rank = 0;
 
-            // Matching ignores case because text and content are lowered alike. An empty search
-            // text never ends the counting loop.
+            // Matching ignores case because text and content are lowered alike.
             text = text.ToLower();
             // if title contains, then weight it heavily
             if (section.LanguageContent[lang].Title.ToLower().Contains(text))
