@@ -198,18 +198,19 @@ namespace CourseMakerLib
             XmlReaderSettings settings = new XmlReaderSettings();
             settings.IgnoreWhitespace = true;
             XmlReader reader = XmlReader.Create(fileName, settings);
-            // MoveToContent skips the XML declaration and any leading comments, so Name is the
-            // root element's name.
-            reader.MoveToContent();
-            // MatrixLayout is the root element of V1 files, which are read by Version1Importer
-            // instead.
-            if (reader.Name== "MatrixLayout") {
-                throw new Exception("To open original format courses, " +
-                    "please use the 'Import V1 Style Course menu entry'");
-            }
-            if (reader.Name != ("MatrixCourse")) {
-                throw new Exception("This doesn't appear to be a Course Builder course");
-            }
+            try {
+                // MoveToContent skips the XML declaration and any leading comments, so Name is the
+                // root element's name.
+                reader.MoveToContent();
+                // MatrixLayout is the root element of V1 files, which are read by Version1Importer
+                // instead.
+                if (reader.Name== "MatrixLayout") {
+                    throw new Exception("To open original format courses, " +
+                        "please use the 'Import V1 Style Course menu entry'");
+                }
+                if (reader.Name != ("MatrixCourse")) {
+                    throw new Exception("This doesn't appear to be a Course Builder course");
+                }
 
 				// Each element must appear once and in the order Save writes it. A missing or
 				// reordered element makes ReadStartElement throw an XmlException.
@@ -257,7 +258,11 @@ namespace CourseMakerLib
 				reader.ReadEndElement();
 
 				
-			reader.Close();
+            }
+            finally {
+                // the file is closed however the reading ends
+                reader.Close();
+            }
 
 			return course;
 		}

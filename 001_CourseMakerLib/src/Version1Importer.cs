@@ -32,36 +32,40 @@ namespace CourseMakerLib {
             XmlReader reader = XmlReader.Create(file, settings);
 
 
-            reader.ReadStartElement("MatrixLayout");
-            reader.ReadStartElement("title");
-            language.LocalisedCourseTitle = reader.ReadContentAsString();
-            reader.ReadEndElement();
-
-            course.LanguageCollection.Add(0, language);
-
-            reader.ReadStartElement("dataroot");
-            reader.ReadContentAsString();
-            reader.ReadEndElement();
-
-            // In V1 files the section tree comes before the icon table, so it must be read first.
-            course.RootSection =ProcessSection(reader, true);            
-
-
-            // read the table of icons the section may have used
-            reader.ReadStartElement("icons");
-            while (reader.IsStartElement("MatrixIcon")) {
-                reader.ReadStartElement("MatrixIcon");
-                // read the number associated with the file path
-                int number = reader.ReadElementContentAsInt("number", "");
-                string filename = reader.ReadElementContentAsString("filename", "");
-                SectionIcon sicon = new SectionIcon(filename);
-                if (number < MaxImportedIcon) {
-                    course.SectionIcons.Add((SectionIconType) number, sicon);
-                }
+            try {
+                reader.ReadStartElement("MatrixLayout");
+                reader.ReadStartElement("title");
+                language.LocalisedCourseTitle = reader.ReadContentAsString();
                 reader.ReadEndElement();
+
+                course.LanguageCollection.Add(0, language);
+
+                reader.ReadStartElement("dataroot");
+                reader.ReadContentAsString();
+                reader.ReadEndElement();
+
+                // In V1 files the section tree comes before the icon table, so it must be read first.
+                course.RootSection =ProcessSection(reader, true);            
+
+
+                // read the table of icons the section may have used
+                reader.ReadStartElement("icons");
+                while (reader.IsStartElement("MatrixIcon")) {
+                    reader.ReadStartElement("MatrixIcon");
+                    // read the number associated with the file path
+                    int number = reader.ReadElementContentAsInt("number", "");
+                    string filename = reader.ReadElementContentAsString("filename", "");
+                    SectionIcon sicon = new SectionIcon(filename);
+                    if (number < MaxImportedIcon) {
+                        course.SectionIcons.Add((SectionIconType) number, sicon);
+                    }
+                    reader.ReadEndElement();
+                }
             }
-            // we have stopped parsing the file here.
-            reader.Close();
+            finally {
+                // we have stopped parsing the file here, however the reading ended.
+                reader.Close();
+            }
             // recheck to make sure all of the links we have produced are valid.
             fixUpSection(course, course.RootSection);
             return course;

@@ -39,49 +39,57 @@ namespace CourseViewer
 
             var settings = new XmlReaderSettings();
             settings.IgnoreWhitespace = true;
+            settings.CloseInput = true;
 
             var xr = XmlReader.Create(new FileStream(configLocation, FileMode.Open, FileAccess.Read), settings);
-            xr.MoveToContent();
-            // The reader expects a fixed layout: ViewerConfig, then a Version element holding an
-            // integer, then the settings elements. Any other order throws.
-            xr.ReadStartElement("ViewerConfig");
-            xr.ReadStartElement("Version"); // some kind of version number
-            xr.ReadContentAsInt();
-            xr.ReadEndElement();
-            while (xr.IsStartElement())
+            try
             {
-                string name = xr.Name;
-                xr.ReadStartElement();
-                // Unknown element names are skipped, but each one must hold only text, or
-                // ReadEndElement throws.
-                switch (name)
+                xr.MoveToContent();
+                // The reader expects a fixed layout: ViewerConfig, then a Version element holding an
+                // integer, then the settings elements. Any other order throws.
+                xr.ReadStartElement("ViewerConfig");
+                xr.ReadStartElement("Version"); // some kind of version number
+                xr.ReadContentAsInt();
+                xr.ReadEndElement();
+                while (xr.IsStartElement())
                 {
-                    case "Licence":
-                        licenceCode = xr.ReadContentAsString();
-                        break;
-                    case "CustomCoursePath":
-                        customCoursePath = xr.ReadContentAsString();
-                        break;
-                    case "CustomExerciseLauncherLocation":
-                        customExerciseLauncherLocation = xr.ReadContentAsString();
-                        // The element's presence alone enables the launcher, even when its text is
-                        // empty.
-                        customExerciseLauncherEnabled = true; // nb: we use the presence of this element in a config file to enable custom launcher, since it's used as kind of a beta only feature
-                        break;
-                    case "DoBoostCMagic":
-                        doBoostCMagic = xr.ReadContentAsBoolean();
-                        break;
-                    case "InternalName":
-                        internalName = xr.ReadContentAsString();
-                        break;
-                    default:
-                        xr.ReadContentAsString();
-                        break;
+                    string name = xr.Name;
+                    xr.ReadStartElement();
+                    // Unknown element names are skipped, but each one must hold only text, or
+                    // ReadEndElement throws.
+                    switch (name)
+                    {
+                        case "Licence":
+                            licenceCode = xr.ReadContentAsString();
+                            break;
+                        case "CustomCoursePath":
+                            customCoursePath = xr.ReadContentAsString();
+                            break;
+                        case "CustomExerciseLauncherLocation":
+                            customExerciseLauncherLocation = xr.ReadContentAsString();
+                            // The element's presence alone enables the launcher, even when its text is
+                            // empty.
+                            customExerciseLauncherEnabled = true; // nb: we use the presence of this element in a config file to enable custom launcher, since it's used as kind of a beta only feature
+                            break;
+                        case "DoBoostCMagic":
+                            doBoostCMagic = xr.ReadContentAsBoolean();
+                            break;
+                        case "InternalName":
+                            internalName = xr.ReadContentAsString();
+                            break;
+                        default:
+                            xr.ReadContentAsString();
+                            break;
+                    }
+                    xr.ReadEndElement();
                 }
                 xr.ReadEndElement();
             }
-            xr.ReadEndElement();
-            xr.Close();
+            finally
+            {
+                // closes the file too, however the reading ends
+                xr.Close();
+            }
         }
 
         public void LoadFromRegistry(string internalName)
