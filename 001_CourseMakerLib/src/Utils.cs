@@ -50,8 +50,11 @@ namespace CourseMakerLib
             if (address.Substring(0, 4) != "http")
                 return Image.FromFile(address);
 
-            // The stream is left open because the image built from it may still read from it.
-            Stream imageStream = new WebClient().OpenRead(new Uri(address));
+            // The image may read from its stream for as long as it lives, so the download is held
+            // in memory and the connection closed.
+            Stream imageStream;
+            using (WebClient client = new WebClient())
+                imageStream = new MemoryStream(client.DownloadData(new Uri(address)));
             return Image.FromStream(imageStream);
         }
     }

@@ -76,6 +76,8 @@ namespace CourseMakerLib.Controls
             e.DrawFocusRectangle();
 
             Rectangle r = e.Bounds;
+            // one brush serves the whole item and is disposed once it is drawn
+            SolidBrush brush = new SolidBrush(e.ForeColor);
             // Stays zero when there is no image list, so the text starts at the left edge.
             Size s = new Size();
 
@@ -122,12 +124,12 @@ namespace CourseMakerLib.Controls
                     // Text is offset by the image width whether or not an image is drawn, so items
                     // stay lined up.
                     e.Graphics.DrawString(sDisplayMember, e.Font,
-                                          new SolidBrush(e.ForeColor),
+                                          brush,
                                           r.Left + s.Width, r.Top);
                 }
                 else {
                     e.Graphics.DrawString(sDisplayMember,
-                                          e.Font, new SolidBrush(e.ForeColor),
+                                          e.Font, brush,
                                           r.Left + s.Width, r.Top);
                 }
             }
@@ -136,16 +138,17 @@ namespace CourseMakerLib.Controls
                 if (e.Index != -1) {
                     e.Graphics.DrawString(this.Items[e.Index].ToString(),
                                           e.Font,
-                                          new SolidBrush(e.ForeColor),
+                                          brush,
                                           r.Left + s.Width, r.Top);
                 }
                 else {
                     e.Graphics.DrawString(this.Text,
                                           e.Font,
-                                          new SolidBrush(e.ForeColor),
+                                          brush,
                                           r.Left + s.Width, r.Top);
                 }
             }
+            brush.Dispose();
 
             base.OnDrawItem(e);
         }
