@@ -23,7 +23,7 @@ namespace CourseMakerLib
         private string editPassword= "";
         private int securityCode;
         private Color color= Color.CadetBlue;
-        private bool lauchIconEnabled= false;
+        private bool launchIconEnabled= false;
         private string launchIconImage = "";
         private string launchIconText = "";
         private SectionIconCollection sectionIcons= new SectionIconCollection();
@@ -62,8 +62,8 @@ namespace CourseMakerLib
 		/// <summary>
 		/// Determines if the launch icon is enabled for this course. Used in V1 style courses.
 		/// </summary>
-		public bool LaunchIconEnabled {  	get  { return lauchIconEnabled;   }
-											set  { lauchIconEnabled = value;  }
+		public bool LaunchIconEnabled {  	get  { return launchIconEnabled;   }
+											set  { launchIconEnabled = value;  }
 			}
 		/// <summary>
 		/// The image to use for the launch icon. Used in V1 style courses.
