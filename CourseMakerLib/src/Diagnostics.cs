@@ -7,7 +7,7 @@ namespace CourseMakerLib {
     /// SetupDebug has created the form.
     /// </summary>
     public class Diagnostics {
-        public static string Version = "Version " + Application.ProductVersion.ToString();
+        public static string Version = "Version " + Application.ProductVersion;
         static DebugForm debugForm= null;
         public static void SetupDebug() {
             debugForm = new DebugForm();

@@ -33,7 +33,7 @@ namespace CourseMakerLib
             }
 
             // Each call works on a copy, so the cached template keeps its placeholders.
-            string mod = displayTemplate ?? "";
+            string mod = displayTemplate;
 
             // substitute
             mod = mod.Replace("<content>", content);

@@ -208,7 +208,7 @@ namespace CourseMakerLib
                     throw new Exception("To open original format courses, " +
                         "please use the 'Import V1 Style Course menu entry'");
                 }
-                if (reader.Name != ("MatrixCourse")) {
+                if (reader.Name != "MatrixCourse") {
                     throw new Exception("This doesn't appear to be a Course Builder course");
                 }
 
