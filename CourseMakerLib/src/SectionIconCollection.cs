@@ -115,9 +115,9 @@ namespace CourseMakerLib
                                                     this[key].FileName));
                 }
                 catch (Exception e) {
-                    // Only the first four types show an error message; the rest fall back to the
-                    // unknown icon without one.
-                    if ((int)key < 4) {
+                    // Only the folder and book icons, closed and open, show an error message; the
+                    // custom ones fall back to the unknown icon without one.
+                    if (key < SectionIconType.Custom1) {
                         MessageBox.Show("Error : " + e.Message + "\n Loading file : " +
                             this[key].FileName, "Error", MessageBoxButtons.OK,
                             MessageBoxIcon.Error);
